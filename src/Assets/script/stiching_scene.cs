@@ -12,6 +12,8 @@ public class stiching_scene : MonoBehaviour {
         gameObject.transform.GetChild(1).gameObject.SetActive(false);
         iTween.MoveTo(GameObject.Find("timetostartstiching"), iTween.Hash("position", new Vector3(0.04481f, 0.27f, 0f), "time", 1.5f, "islocal", true, "oncomplete", "textmove", "oncompletetarget", gameObject));
         GameObject.Find("hurrah! its Time to start stitching").GetComponent<AudioSource>().Play();
+        GameManager.Instance.sketch1_stiching_dot_counter = 0;
+        GameManager.Instance.sketch2_stiching_dot_counter = 0;
     }
     private void Update() {
         if (PlayerPrefs.GetInt("load") == 1) {
