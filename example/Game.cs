@@ -163,7 +163,7 @@ public class Game
 
     void Mouse(string x, string y, string message)
     {
-        Input.mousePosition = new Vector3(float.Parse(x), float.Parse(y), 0);
+        Input.mousePosition = new Vector3(float.Parse(x, CultureInfo.InvariantCulture), float.Parse(y, CultureInfo.InvariantCulture), 0);
         pressed.SendMessage(message);
     }
 
@@ -184,10 +184,8 @@ public class Game
         {
             case SpriteRenderer art:
                 return "SpriteRenderer " + (art.enabled ? "shown " : "hidden ") + art.sprite?.name + " alpha " + Number(art.color.a);
-            case AudioSource sound:
-                return "AudioSource " + (sound.isPlaying ? "playing" : "stopped");
-            case ParticleSystem particles:
-                return "ParticleSystem " + (particles.isPlaying ? "playing" : "stopped");
+            case Playing playing:
+                return component.GetType().Name + " " + (playing.isPlaying ? "playing" : "stopped");
             case Image image:
                 return "Image fill " + Number(image.fillAmount);
             case Animator animator:

@@ -13,7 +13,7 @@ namespace UnityEngine
 {
     public static class Engine
     {
-        public const float frameTime = 1f / 60;
+        internal const float frameTime = 1f / 60;
         public static readonly List<GameObject> objects = new List<GameObject>();
         public static Action<string> build;
         public static bool quit;

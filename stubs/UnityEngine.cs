@@ -125,10 +125,6 @@ namespace UnityEngine
             set { gameObject.name = value; }
         }
 
-        public T GetComponent<T>() where T : Component
-        {
-            return gameObject.GetComponent<T>();
-        }
     }
 
     public class Behaviour : Component
@@ -242,7 +238,8 @@ namespace UnityEngine
         public bool enabled;
     }
 
-    public class AudioSource : Component
+    // What AudioSource and ParticleSystem share in this stand-in: they play until stopped.
+    public class Playing : Component
     {
         public bool isPlaying { get; private set; }
 
@@ -257,19 +254,12 @@ namespace UnityEngine
         }
     }
 
-    public class ParticleSystem : Component
+    public class AudioSource : Playing
     {
-        public bool isPlaying { get; private set; }
+    }
 
-        public void Play()
-        {
-            isPlaying = true;
-        }
-
-        public void Stop()
-        {
-            isPlaying = false;
-        }
+    public class ParticleSystem : Playing
+    {
     }
 
     // An orthographic camera over a 960 x 640 screen: 64 pixels to a world unit, the origin at the screen's centre.
