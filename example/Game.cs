@@ -188,14 +188,9 @@ public class Game
                 return component.GetType().Name + " " + (playing.isPlaying ? "playing" : "stopped");
             case Image image:
                 return "Image fill " + Number(image.fillAmount);
-            case Animator animator:
-                return "Animator " + (animator.enabled ? "enabled" : "disabled");
-            case Collider collider:
-                return component.GetType().Name + " " + (collider.enabled ? "enabled" : "disabled");
-            case Behaviour behaviour:
-                return component.GetType().Name + " " + (behaviour.enabled ? "enabled" : "disabled");
         }
-        return component.GetType().Name;
+        bool? enabled = (component as Animator)?.enabled ?? (component as Collider)?.enabled ?? (component as Behaviour)?.enabled;
+        return component.GetType().Name + (enabled == null ? "" : enabled == true ? " enabled" : " disabled");
     }
 
     static string Number(float value)

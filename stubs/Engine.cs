@@ -97,11 +97,12 @@ namespace UnityEngine
         // Drops every object that DontDestroyOnLoad did not keep, with its scripts, their waiting calls and tweens.
         public static void LoadScene(string name)
         {
-            sceneToLoad = inFrame ? name : null;
             if (inFrame)
             {
+                sceneToLoad = name;
                 return;
             }
+            sceneToLoad = null;
             foreach (var component in objects.Where(o => !o.kept).SelectMany(o => o.components))
             {
                 component.destroyed = true;

@@ -124,7 +124,6 @@ namespace UnityEngine
             get { return gameObject.name; }
             set { gameObject.name = value; }
         }
-
     }
 
     public class Behaviour : Component
