@@ -176,9 +176,9 @@ public class dressup_script : MonoBehaviour {
 	}
 
 	//changing neckless and particals effects
-	public void changeneckless(int necklessss)
+	public void changeneckless(int selected_neckless)
 	{
-		neckless.GetComponent<SpriteRenderer> ().sprite = necklesses [necklessss];
+		neckless.GetComponent<SpriteRenderer> ().sprite = necklesses [selected_neckless];
 		neckless.GetComponent<SpriteRenderer>().enabled = true;
 		change_sound.GetComponent<AudioSource>().Play();
 		neckless_particals.GetComponent<ParticleSystem> ().Play ();
@@ -192,36 +192,36 @@ public class dressup_script : MonoBehaviour {
 		glasses_particals.GetComponent<ParticleSystem> ().Play ();
 	}
 	//changing shose and particals effects
-	public void changeshoes(int shoessss)
+	public void changeshoes(int selected_shoes)
 	{
-		shose.GetComponent<SpriteRenderer> ().sprite = shoses [shoessss];
+		shose.GetComponent<SpriteRenderer> ().sprite = shoses [selected_shoes];
 		shose.GetComponent<SpriteRenderer>().enabled = true;
 		change_sound.GetComponent<AudioSource>().Play();
 		shoes_particals.GetComponent<ParticleSystem> ().Play ();
 	}
 
 	//changing bag
-	public void changebags(int bagssssss)
+	public void changebags(int selected_bag)
 	{
-		bag.GetComponent<SpriteRenderer> ().sprite = bags [bagssssss];
+		bag.GetComponent<SpriteRenderer> ().sprite = bags [selected_bag];
 		bag.GetComponent<SpriteRenderer>().enabled = true;
 		bags_particals.GetComponent<ParticleSystem> ().Play ();
 		change_sound.GetComponent<AudioSource>().Play();
 	}
 
 	//changing hat
-	public void changehat(int hatssss)
+	public void changehat(int selected_hat)
 	{
-		hat.GetComponent<SpriteRenderer> ().sprite = hats [hatssss];
+		hat.GetComponent<SpriteRenderer> ().sprite = hats [selected_hat];
 		hat.GetComponent<SpriteRenderer>().enabled = true;
 		bags_particals.GetComponent<ParticleSystem> ().Play ();
 		change_sound.GetComponent<AudioSource>().Play();
 	}
 
 	//changing earring 
-	public void changeearring(int earringsss)
+	public void changeearring(int selected_earring)
 	{
-		earring.GetComponent<SpriteRenderer> ().sprite = earrings [earringsss];
+		earring.GetComponent<SpriteRenderer> ().sprite = earrings [selected_earring];
 		earring.GetComponent<SpriteRenderer>().enabled = true;
 		bags_particals.GetComponent<ParticleSystem> ().Play ();
 		change_sound.GetComponent<AudioSource>().Play();
