@@ -105,7 +105,7 @@ void Start ()
 	IEnumerator stopspraymachine()
 				{
 						waterdrop=true;
-						yield return new WaitForSeconds(13);
+						yield return new WaitForSeconds(timer);
 						GameObject.Find("stand").GetComponent<Animator>().enabled=false;
 						GameObject.Find("Shawer").GetComponent<AudioSource>().Stop();
 						GameObject.Find("water-drop-of-machine").GetComponent<Animator>().enabled=false;
